@@ -1,0 +1,1 @@
+public enum AndroidStore {Google, Amazon}

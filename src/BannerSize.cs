@@ -1,0 +1,1 @@
+public enum BannerSize { Banner, MediumRectangle, IABBanner, Leaderboard, SmartBanner }

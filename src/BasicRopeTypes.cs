@@ -1,0 +1,1 @@
+public enum BasicRopeTypes { NONE, Line, Prefab, Mesh, Cloth };

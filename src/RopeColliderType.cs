@@ -1,0 +1,1 @@
+public enum RopeColliderType { DEFAULT, Sphere, Capsule };

@@ -1,0 +1,1 @@
+public enum RopeConstraint { NONE, X_Y, Y_Z, Z_X }
