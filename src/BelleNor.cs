@@ -527,7 +527,14 @@ public class BelleNor : MonoBehaviour
 
 		bool ShowUnityRewardedAd() {
 			var ready = true;
-
+			initializeUnityAds();
+			
+			if (Advertisement.isSupported && Advertisement.isReady("rewardedVideoZone")) {
+				Advertisement.Show("rewardedVideoZone", null);
+			} else {
+				ready = false;
+			}
+			
 			return ready;
 		}
 
@@ -625,7 +632,6 @@ public class BelleNor : MonoBehaviour
 	
 		
 		if (current != failOver) {
-			showAdNetwork(failOver);
 			faliOverResult = showAdNetwork(failOver);
 		} 
 		Debug.Log("fail over result " + faliOverResult);

@@ -11,7 +11,7 @@ using Xunit;
 public abstract class Play
 {
 	static readonly string prefs = Path.GetTempFileName ();
-	readonly StringWriter output = new StringWriter ();
+	protected readonly StringWriter output = new StringWriter ();
 
 	protected Play () {
 		PlayerPrefs.path = prefs;
