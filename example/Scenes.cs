@@ -66,7 +66,7 @@ public static class Scenes
 	}
 
 	static void LoadingScene () {
-		var ui = Obj ("Canvas");
+		var ui = Obj ("HUD");
 		var game = Obj ("GameManager").AddComponent<GameManager> ();
 		game.pauseDial = Obj ("PauseDialog", ui);
 		game.gameoverDial = Obj ("GameOverDialog", ui);

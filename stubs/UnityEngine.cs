@@ -56,7 +56,6 @@ namespace UnityEngine
 			Engine.objects.Add (this);
 		}
 
-		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy { get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
 		public void SetActive (bool value) {
@@ -227,7 +226,6 @@ namespace UnityEngine
 		public static float timeScale = 1;
 		public static float deltaTime;
 		internal static double now;
-		public static float time { get { return (float)now; } }
 	}
 
 	public static class Screen

@@ -94,6 +94,7 @@ public class MenuTests : Play
 		}
 		var saved = File.ReadAllLines (Path.Combine (dir, "PlayerPrefs.txt"));
 		Assert.Subset (saved.ToHashSet (), new[] { "rateUs=8", "level=7", "steering=33" }.ToHashSet ());
+		Directory.Delete (dir, true);
 
 		Preferences.Instance.Reset ();
 		Assert.Equal ((1, 0, 60f, 20f, 40f, 90f, 1), (Preferences.Instance.Level, Preferences.Instance.RateUs,
