@@ -1,7 +1,6 @@
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using UnitySampleAssets.Cameras;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -255,7 +254,6 @@ public class GameplayTests : Play
 	public void AsphaltStartAnimatesThenChangesAndMovesTheFirstPart () {
 		Run ("click Canvas _levelSelect 2", "enter Vehicle2 RoadPart2_1");
 		Assert.Equal ("PourAsphalt", Get<Animator> ("Vehicle2").state);
-		var first = Get<Renderer> ("RoadPart2_1").material;
 		Run ("wait 3.9");
 		Assert.Equal ("Gravel", Get<Renderer> ("RoadPart2_1").material.name);
 		Run ("wait 0.2");
