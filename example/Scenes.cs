@@ -167,9 +167,7 @@ public static class Scenes
 		tools.attachedDttached = Obj ("btnAttach", ui).AddComponent<Button> ();
 		tools.activator = Obj ("ActivateToggle", ui).AddComponent<Toggle> ();
 		tools.fieldComplete = Obj ("FieldComplete", ui);
-		var animated = Obj ("ToolAnimator", tractor);
-		tools.activateAnim = animated.AddComponent<Animator> ();
-		animated.AddComponent<Animation> ();
+		tools.activateAnim = Obj ("ToolAnimator", tractor).AddComponent<Animator> ();
 		tools.diggerAttached = Obj ("DiggerAttached", tractor);
 		tools.diggerDttached = Obj ("DiggerDttached", null, false);
 		Tool ("Digger");

@@ -245,7 +245,7 @@ public class AttachedDttached : MonoBehaviour
 			}
 
 			if (!activator.isOn) {
-				activateAnim.animation.Stop ("DiggerIdle");
+				activateAnim.Play ("DiggerIdle");
 				lvl1Particles.SetActive (false);
 				
 			}
@@ -290,7 +290,7 @@ public class AttachedDttached : MonoBehaviour
 			}
 
 			if (!activator.isOn) {
-				activateAnim.animation.Stop ("WaterIdle");
+				activateAnim.Play ("WaterIdle");
 				lvl4water.SetActive (false);
 			}
 

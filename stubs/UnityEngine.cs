@@ -106,7 +106,6 @@ namespace UnityEngine
 		public Collider collider { get { return GetComponent<Collider> (); } }
 		public Renderer renderer { get { return GetComponent<Renderer> (); } }
 		public AudioSource audio { get { return GetComponent<AudioSource> (); } }
-		public Animation animation { get { return GetComponent<Animation> (); } }
 		public void SendMessage (string methodName, SendMessageOptions options) { go.SendMessage (methodName, null, options); }
 		internal override void Remove () { destroyed = true; go.components.Remove (this); }
 	}
@@ -192,12 +191,6 @@ namespace UnityEngine
 	{
 		public string state;
 		public void Play (string stateName) { state = stateName; }
-	}
-
-	public class Animation : Behaviour
-	{
-		// No clip plays in the stand-in, so there is nothing to stop.
-		public void Stop (string name) { }
 	}
 
 	public class Camera : Behaviour { }

@@ -290,5 +290,11 @@ public class GameplayTests : Play
 		Run ("toggle ActivateToggle off");
 		Assert.Equal ("PlowIdle 0", Get<Animator> ("ToolAnimator").state);
 		Assert.False (Shown ("Lvl2Particles"));
+
+		// The digger and the water tool go back to idle when switched off.
+		Run ("enter Tractor Digger", "click Tractor Attached", "toggle ActivateToggle on", "toggle ActivateToggle off");
+		Assert.Equal ("DiggerIdle", Get<Animator> ("ToolAnimator").state);
+		Run ("enter Tractor Water", "click Tractor Attached", "toggle ActivateToggle on", "toggle ActivateToggle off");
+		Assert.Equal ("WaterIdle", Get<Animator> ("ToolAnimator").state);
 	}
 }
