@@ -46,6 +46,7 @@ public class GameManager : MonoBehaviour {
 	}
 
 	void GameOver (){
+		CancelInvoke ("timer");
 		gameoverDial.SetActive(true);
 		AudioListener.pause = true;
 		BelleNor.Instance.ShowSequence (2);

@@ -138,6 +138,7 @@ namespace UnityEngine
 		public void InvokeRepeating (string methodName, float time, float repeatRate) {
 			routines.Add (new Routine { method = methodName, wakeAt = Time.now + time, repeat = repeatRate });
 		}
+		public void CancelInvoke (string methodName) { routines.RemoveAll (r => r.method == methodName); }
 	}
 
 	class Routine

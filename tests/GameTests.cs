@@ -26,6 +26,10 @@ public class MenuTests : Play
 		Assert.Equal (2, Preferences.Instance.RateUs);
 		Assert.Equal (2, Lines ("screen Main Menu").Length);
 		Assert.EndsWith ("AdMob: banner shown", Said.Trim ());
+		// The fuel tick stops at game over, so it asks for no more ads.
+		var said = Said.Length;
+		Run ("wait 3");
+		Assert.Equal (said, Said.Length);
 	}
 
 	[Fact]
@@ -158,6 +162,10 @@ public class GameplayTests : Play
 		Assert.True (Shown ("GameOverDialog"));
 		Assert.True (AudioListener.pause);
 		Assert.EndsWith ("AdMob: banner shown", Said.Trim ());
+		// The fuel tick stops at game over, so it asks for no more ads.
+		var said = Said.Length;
+		Run ("wait 3");
+		Assert.Equal (said, Said.Length);
 	}
 
 	[Fact]
