@@ -250,14 +250,18 @@ public class BelleNor : MonoBehaviour
     
     void initialize() {
 		//allow user to enter analytics even if already initilized
-		googleAnalytics.otherTrackingCode = gPAnalyticsTrackingCode;
+		if (googleAnalytics != null) {
+			googleAnalytics.otherTrackingCode = gPAnalyticsTrackingCode;
+		}
 		
 		if (!initialized) {
-			googleAnalytics.androidTrackingCode = gPAnalyticsTrackingCode;
-			googleAnalytics.IOSTrackingCode = aSAnalyticsTrackingCode;
-			googleAnalytics.productName = productName;
-			googleAnalytics.bundleVersion = bundleVersion;
-			googleAnalytics.bundleIdentifier = bundleIdentifier;
+			if (googleAnalytics != null) {
+				googleAnalytics.androidTrackingCode = gPAnalyticsTrackingCode;
+				googleAnalytics.IOSTrackingCode = aSAnalyticsTrackingCode;
+				googleAnalytics.productName = productName;
+				googleAnalytics.bundleVersion = bundleVersion;
+				googleAnalytics.bundleIdentifier = bundleIdentifier;
+			}
 			
 			if (androidStore == AndroidStore.Amazon) {
 				store = "amazon";

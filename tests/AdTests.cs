@@ -62,6 +62,19 @@ public class AdTests : Play
 	}
 
 	[Fact]
+	public void AdManagerWithoutAnalyticsStillSetsUpItsNetworks () {
+		Engine.Reset ();
+		var manager = new GameObject ("AdManager");
+		manager.SetActive (false);
+		var ads = manager.AddComponent<BelleNor> ();
+		ads.adSequences = new[] { Sequence (AdNetwork.EMPTY, AdNetwork.EMPTY, AdNetwork.LEADBOLTALERT) };
+		ads.gpLeadboltAlertID = "gp-alert";
+		manager.SetActive (true);
+		BelleNor.Instance.ShowSequence (0);
+		Assert.Equal (new[] { "LeadBolt: ad shown, section gp-alert" }, Lines ("LeadBolt"));
+	}
+
+	[Fact]
 	public void SequenceRotatesSkipsOnlyTheFirstCallAndSetsUpOnlyItsNetworks () {
 		var sequence = Sequence (AdNetwork.EMPTY, AdNetwork.EMPTY, AdNetwork.LEADBOLTALERT, AdNetwork.LEADBOLTINTERSTITIAL);
 		sequence.skipFirst = true;
