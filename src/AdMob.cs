@@ -72,7 +72,7 @@ using UnityEngine;
 				}
 			}
 			Debug.Log("Interstitial already showed");
-			return true;
+			return interstitialShowed;
 		}
 		
 		public void HandleAdLoaded(object sender, EventArgs args)

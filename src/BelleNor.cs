@@ -632,7 +632,7 @@ public class BelleNor : MonoBehaviour
 	//currnet ad network did not show an add. Check with other ad network to see if one which we can show an ad
 	private void ShowFailover(AdNetwork current, AdNetwork failOver, AdNetwork failOver2) 
 	{
-		var faliOverResult = true;
+		var faliOverResult = false;
 	
 		
 		if (current != failOver) {

@@ -34,9 +34,9 @@ public class TriggerWithFieldObjects : MonoBehaviour {
 				StartCoroutine(waitAnimation(other));
 			}else{
 				other.gameObject.renderer.material = changedMaterial;
-				if(remainParts == 0){
-					StartCoroutine (WaitPlease());
-				}
+			}
+			if(remainParts == 0){
+				StartCoroutine (WaitPlease());
 			}
 		}
 	}

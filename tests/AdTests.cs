@@ -126,7 +126,7 @@ public class AdTests : Play
 		ad.RequestInterstitial ("");
 		Assert.Equal (21, Lines ("AdMob: InterstitialAd  requested").Length);
 		ad.RequestInterstitial ("unit");
-		Assert.True (ad.ShowInterstitial ());
+		Assert.False (ad.ShowInterstitial ());
 		Assert.Empty (Ads ());
 	}
 }
