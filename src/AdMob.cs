@@ -47,7 +47,7 @@ using UnityEngine;
 
 		}
 
-		public void ReinitializeIterstitial() {
+		public void ReinitializeInterstitial() {
 			this.interstitial.Destroy();
 			this.RequestInterstitial(interstitialID);
 			interstitialShowed = false;
@@ -120,7 +120,7 @@ using UnityEngine;
 				+ args.Message);
 			Debug.Log(args.ToString());
 			if (interstitialFailedCounter ++ < 20) {
-					ReinitializeIterstitial();
+					ReinitializeInterstitial();
 			} else {
 				interstitialStopped = true;
 			}
@@ -140,7 +140,7 @@ using UnityEngine;
 		public void HandleInterstitialClosed(object sender, EventArgs args)
 		{
 			Debug.Log("HandleInterstitialClosed event received");
-			ReinitializeIterstitial();
+			ReinitializeInterstitial();
 		}
 	
 		public void HandleInterstitialLeftApplication(object sender, EventArgs args)

@@ -376,42 +376,42 @@ public class BelleNor : MonoBehaviour
 		}
 	}
 	public bool showAdNetwork(AdNetwork currNetwork) {
-		bool bb = true;
+		bool adShown = true;
 		switch(currNetwork) {
 			case AdNetwork.EMPTY:
 			break;
 			case AdNetwork.ADMOBINTERSTITIAL:
-			bb = ShowAdmobInterstitial();
+			adShown = ShowAdmobInterstitial();
 			break;
 			case AdNetwork.CHARTBOOST:
-			bb = ShowChartboostInterstitial ();
+			adShown = ShowChartboostInterstitial ();
 			break;
 			case AdNetwork.LEADBOLTALERT:
-			bb = ShowLeadBoltAlert ();
+			adShown = ShowLeadBoltAlert ();
 			break;
 			case AdNetwork.LEADBOLTAUDIO:
-			bb = ShowLeadBoltAudio ();
+			adShown = ShowLeadBoltAudio ();
 			break;
 			case AdNetwork.LEADBOLTINTERSTITIAL:
-			bb = ShowLeadBoltInterstitial ();
+			adShown = ShowLeadBoltInterstitial ();
 			break;
 			case AdNetwork.HEYZAP:
-			bb = ShowHeyzapIntersitial();
+			adShown = ShowHeyzapInterstitial();
 			break;
 			case AdNetwork.REVMOB:
-			bb = ShowRevMobInterstitial();
+			adShown = ShowRevMobInterstitial();
 			break;
 			case AdNetwork.ADCOLONY:
-			bb = ShowAdColonyInterstitial();
+			adShown = ShowAdColonyInterstitial();
 			break;
 			case AdNetwork.UNITYADS:
-			bb = ShowUnityAds();
+			adShown = ShowUnityAds();
 			break;
 			case AdNetwork.UNITYREWARDEDAD:
-			bb = ShowUnityRewardedAd();
+			adShown = ShowUnityRewardedAd();
 			break;
 		} 
-		return bb;
+		return adShown;
 	}
 	
 	#region Admob 
@@ -491,7 +491,7 @@ public class BelleNor : MonoBehaviour
 			}	
 		}
 		
-		bool ShowHeyzapIntersitial() {
+		bool ShowHeyzapInterstitial() {
 			//First check it the interstitial is initiailized
 			
 			initializeHeyzap ();
@@ -607,7 +607,7 @@ public class BelleNor : MonoBehaviour
 	#region AdColony 
 	
 	public void initializeAdColony() {
-		AdColony.OnVideoFinished = OnAdColongVideoFinished;
+		AdColony.OnVideoFinished = OnAdColonyVideoFinished;
 		AdColony.Configure ("version:" + bundleVersion + ",store:" + store, adColonyAppID, new String[] {adColonyZoneID});
 		Debug.Log("AdColony Configured");
 	}
@@ -624,7 +624,7 @@ public class BelleNor : MonoBehaviour
 		}
 		return true;
 	}
-	void OnAdColongVideoFinished (bool ad_was_shown) {
+	void OnAdColonyVideoFinished (bool ad_was_shown) {
 		Debug.Log("AdColony: On Video Finished");
 	}
 	#endregion
@@ -632,14 +632,14 @@ public class BelleNor : MonoBehaviour
 	//currnet ad network did not show an add. Check with other ad network to see if one which we can show an ad
 	private void ShowFailover(AdNetwork current, AdNetwork failOver, AdNetwork failOver2) 
 	{
-		var faliOverResult = false;
+		var failOverResult = false;
 	
 		
 		if (current != failOver) {
-			faliOverResult = showAdNetwork(failOver);
+			failOverResult = showAdNetwork(failOver);
 		} 
-		Debug.Log("fail over result " + faliOverResult);
-		if ((failOver != failOver2) && (!faliOverResult)) {
+		Debug.Log("fail over result " + failOverResult);
+		if ((failOver != failOver2) && (!failOverResult)) {
 			showAdNetwork(failOver2);
 		}
 	}
