@@ -446,8 +446,7 @@ public class BelleNor : MonoBehaviour
 	}
 	
 	bool ShowAdmobInterstitial() {
-		var ready = true;
-		ready = adMob.ShowInterstitial();
+		var ready = adMob.ShowInterstitial();
 		adMob.RequestInterstitial(admobInterstitialID);
 		return ready;
 	}

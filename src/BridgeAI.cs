@@ -7,7 +7,6 @@ public class BridgeAI : MonoBehaviour
 {
 		bool dropping = false;
 		bool consumed = false;
-		Collider otherObj;
 		public GameObject childBridge;
 
 		public AudioClip clipConnected;

@@ -74,6 +74,6 @@ public class CanvasMenu : MonoBehaviour {
 		pleaseWait.SetActive(true);
 		// The chosen level is saved before the scene at build index 2 loads.
 		Preferences.Instance.Level = level;
-		Application.LoadLevel (1+1);
+		Application.LoadLevel (2);
 	}
 }

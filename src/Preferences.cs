@@ -34,10 +34,10 @@ public class Preferences {
 		_score = PlayerPrefs.GetInt ("score", 0);
 		_rateUs = PlayerPrefs.GetInt ("rateUs", 0);
 		
-		_engine = (float)PlayerPrefs.GetFloat ("engine", 60);
-		_steering = (float)PlayerPrefs.GetFloat ("steering", 20);
-		_brake = (float)PlayerPrefs.GetFloat ("brake", 40);
-		_fuel = (float)PlayerPrefs.GetFloat ("fuel", 90);
+		_engine = PlayerPrefs.GetFloat ("engine", 60);
+		_steering = PlayerPrefs.GetFloat ("steering", 20);
+		_brake = PlayerPrefs.GetFloat ("brake", 40);
+		_fuel = PlayerPrefs.GetFloat ("fuel", 90);
 
 		_control = PlayerPrefs.GetInt ("control", 1);
 	}
