@@ -85,7 +85,7 @@ public class GameManager : MonoBehaviour {
 		if(Preferences.Instance.Level == 12){
 			btnNext.SetActive(false);
 		}
-		int x = Preferences.Instance.LevelUnlock;
+		int levelUnlock = Preferences.Instance.LevelUnlock;
 		Debug.Log("receiving lvl complete");
 		Debug.Log("Level Finished");
 		levelcompleteDial.SetActive(true);
@@ -95,7 +95,7 @@ public class GameManager : MonoBehaviour {
 		GameObject.Find("btnPaused").SetActive(false);
 		// Unlock only grows when the finished level is the highest one unlocked, and never past
 		// 12.
-		if(Preferences.Instance.Level == x){
+		if(Preferences.Instance.Level == levelUnlock){
 			if(Preferences.Instance.Level < 12){
 				Preferences.Instance.LevelUnlock++;
 			}

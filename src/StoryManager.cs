@@ -6,7 +6,7 @@ public class StoryManager : MonoBehaviour {
 	/// <summary>
 	/// One hint per level, read at Level-1. The four hints repeat for levels 1-4, 5-8 and 9-12.
 	/// </summary>
-	private string[] str = new string[12] {
+	private string[] stories = new string[12] {
 		"Use below buttons to control the bridge, press only disjoint button when you place bridge part on location.",
 		"Drive the Truck to put asphalt on bridge you made in previous level.",
 		"Drive compactor and make it a perfect look of road.",
@@ -23,7 +23,7 @@ public class StoryManager : MonoBehaviour {
 
 	void Start () {
 		// Level must be from 1 to 12, or the index goes out of range.
-		txtStory.text = str[Preferences.Instance.Level-1];
+		txtStory.text = stories[Preferences.Instance.Level-1];
 	}
 	void lateExit () {
 		storyExit();
